@@ -60,7 +60,7 @@ namespace SYRATO.ApplicationFoundation.Extensions.ExceptionExtensions_
             {
                 // The timestamp is the time of writing, not when the inner exception was thrown,
                 // so every level of a chain can show nearly the same time.
-                stringBuilder.AppendLine($"{DateTime.Now.ToLongTimeString()}: {"InnerException: "}");
+                stringBuilder.AppendLine($"{DateTime.Now.ToLongTimeString()}: InnerException: ");
                 // Recurses once per nesting level, reusing the same builder and options, so each
                 // inner exception gets the same sections as the outer one.
                 InternalBuildExceptionDetail(exception.InnerException, stringBuilder, buildExceptionDetailParams);
