@@ -16,9 +16,7 @@ namespace SYRATO.ApplicationFoundation.Extensions.ExceptionExtensions_
         /// </summary>
         public static string BuildExceptionDetail(this Exception exception)
         {
-            BuildExceptionDetailParams buildExceptionDetailParams = new BuildExceptionDetailParams();
-
-            return BuildExceptionDetail(exception, buildExceptionDetailParams);
+            return BuildExceptionDetail(exception, new BuildExceptionDetailParams());
         }
 
         public static string BuildExceptionDetail(this Exception exception, BuildExceptionDetailParams buildExceptionDetailParams)
